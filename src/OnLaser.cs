@@ -90,8 +90,8 @@ public class OnLaser : MonoBehaviour
 			localPosition = laser.transform.localScale;
 			float num3 = (localPosition.z = z2);
 			Vector3 vector5 = (laser.transform.localScale = localPosition);
-			// Side 0 sweeps the laser at +10 degrees per second and side 1 at -10. The turret
-			// keeps facing the laser point.
+			// Side 0 sweeps the laser at +10 degrees per second and side 1 at -10. The turret, if
+			// one was found, keeps facing the laser point.
 			if (rotate)
 			{
 				if (side == 0)
@@ -108,7 +108,10 @@ public class OnLaser : MonoBehaviour
 					float num5 = (localPosition.y = y3);
 					Vector3 vector7 = (base.transform.eulerAngles = localPosition);
 				}
-				turret.transform.LookAt(point.transform);
+				if ((bool)turret)
+				{
+					turret.transform.LookAt(point.transform);
+				}
 			}
 			// The timer reaches -3 about 6 s after the start, so this removes the laser well
 			// before the 15 s fallback.

@@ -11,8 +11,10 @@ public class SlowOn : MonoBehaviour
 
 	public void Start()
 	{
-		// The speed captured here is the value restored at the end.
-		speed1 = ((Control)((Component)this).GetComponent(typeof(Control))).speed;
+		// The speed captured here is the value restored at the end. A slow added while another is
+		// on takes the full speed that the first one captured.
+		SlowOn first = (SlowOn)((Component)this).GetComponent(typeof(SlowOn));
+		speed1 = (first != this) ? first.speed1 : ((Control)((Component)this).GetComponent(typeof(Control))).speed;
 	}
 
 	public void Update()

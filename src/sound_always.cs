@@ -7,7 +7,15 @@ public class sound_always : MonoBehaviour
 
 	public void Awake()
 	{
-		// The object survives scene loads. Each load of a scene holding it brings in another copy.
+		// The object survives scene loads. A copy that a later load of its scene brings in goes.
+		foreach (sound_always other in Object.FindObjectsOfType(typeof(sound_always)))
+		{
+			if (other != this && other.name == base.name)
+			{
+				Object.Destroy(base.gameObject);
+				return;
+			}
+		}
 		Object.DontDestroyOnLoad(base.transform.gameObject);
 	}
 

@@ -25,6 +25,8 @@ namespace UnityEngine
 			if (o) Engine.destroys.Add((o, Time.time + t));
 		}
 
+		public static Object[] FindObjectsOfType(Type type) => Engine.Scene().SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+
 		public static void DontDestroyOnLoad(Object o) => ((o as Component)?.gameObject ?? (GameObject)o).kept = true;
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)

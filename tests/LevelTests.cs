@@ -162,6 +162,14 @@ public class LevelTests : Harness
 		Assert.False(shell);
 		Assert.Equal(2, control.speed);
 		Assert.Null(control.GetComponent<SlowOn>());
+		// A second slow bullet while slowed keeps 75% of the full speed, and full speed comes back after the last.
+		UnityEngine.Object.Instantiate(Get<StandartBullet>("SlowTower").bullet, Vector3.zero, Quaternion.identity);
+		Run(1);
+		UnityEngine.Object.Instantiate(Get<StandartBullet>("SlowTower").bullet, Vector3.zero, Quaternion.identity);
+		Run(3);
+		Assert.Equal(1.5f, control.speed);
+		Run(1.2f);
+		Assert.Equal(2, control.speed);
 	}
 
 	[Fact]
@@ -213,6 +221,10 @@ public class LevelTests : Harness
 		var aim = Child(laser, "laserpoint").transform.position - turret.transform.position;
 		Assert.True((turret.transform.forward - aim * (1 / aim.magnitude)).magnitude < 0.01f);
 		Run(2);
+		Assert.False(laser);
+		// With no turret behind it, the laser still sweeps and goes.
+		laser = (GameObject)UnityEngine.Object.Instantiate(Get<StandartBullet>("LaserTower").bullet, new Vector3(40, 0.9f, 0), Quaternion.identity);
+		Run(6.2f);
 		Assert.False(laser);
 	}
 
@@ -362,5 +374,11 @@ public class LevelTests : Harness
 		Engine.Frame(0.05f);
 		Assert.Same(music, Find("music"));
 		Assert.NotNull(Find("Play"));
+		// Loading its scene again keeps one music object: the new copy goes.
+		Application.LoadLevel(2);
+		Engine.Frame(0.05f);
+		Engine.Frame(0.05f);
+		Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(sound_always)));
+		Assert.Same(music, Find("music"));
 	}
 }
