@@ -54,14 +54,12 @@ public class Control : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		// MovePointer is kept on the hero each frame.
 		MovePointer.transform.position = base.transform.position;
-		float y = 0.0f;
 		Vector3 position = base.transform.position;
 		// Height is locked to 0 so movement stays on the ground plane.
-		float num = (position.y = y);
-		Vector3 vector = (base.transform.position = position);
+		position.y = 0.0f;
+		base.transform.position = position;
 		if (!android)
 		{
 			// Keyboard input applies only when android is off. The axes become the local offset of
@@ -76,8 +74,7 @@ public class Control : MonoBehaviour
 				moved = false;
 			}
 		}
-		// flag is always true, so this just tests moved.
-		if (moved == flag)
+		if (moved)
 		{
 			skin.GetComponent<global::UnityEngine.Animation>().Play("orc_walk");
 			base.transform.LookAt(point.transform);

@@ -24,10 +24,9 @@ public class Die : MonoBehaviour
 		// After 2 s the defeat menu is pinned at local y 0 each frame.
 		if (timer > 2f)
 		{
-			float y = 0.0f;
 			Vector3 localPosition = defeat.transform.localPosition;
-			float num = (localPosition.y = y);
-			Vector3 vector = (defeat.transform.localPosition = localPosition);
+			localPosition.y = 0.0f;
+			defeat.transform.localPosition = localPosition;
 		}
 	}
 

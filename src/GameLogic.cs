@@ -33,10 +33,9 @@ public class GameLogic : MonoBehaviour
 		// TowerDelay must be non-empty, or this indexing fails at start.
 		Debug.Log(Mathf.Floor(TowerDelay[step]));
 		Time.timeScale = 1f;
-		float x = 0.0f;
 		Vector3 localPosition = bps.transform.localPosition;
-		float num = (localPosition.x = x);
-		Vector3 vector = (bps.transform.localPosition = localPosition);
+		localPosition.x = 0.0f;
+		bps.transform.localPosition = localPosition;
 	}
 
 	public void Update()
@@ -61,8 +60,8 @@ public class GameLogic : MonoBehaviour
 		{
 			float a = ((SpriteRenderer)bps.GetComponent(typeof(SpriteRenderer))).color.a - Time.deltaTime;
 			Color color = ((SpriteRenderer)bps.GetComponent(typeof(SpriteRenderer))).color;
-			float num = (color.a = a);
-			Color color2 = (((SpriteRenderer)bps.GetComponent(typeof(SpriteRenderer))).color = color);
+			color.a = a;
+			((SpriteRenderer)bps.GetComponent(typeof(SpriteRenderer))).color = color;
 		}
 	}
 

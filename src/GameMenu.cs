@@ -147,9 +147,8 @@ float timer;
 	}
 	
 		public int ParseM(float t) {
-			// Minutes are floor(t/60); the local s is left unused.
+			// Minutes are floor(t/60).
 			int i = (int)Mathf.Floor(t / 60);
-			int s = (int)t-60*i;	
 			return i;
 		}
 		public int ParseS(float t) {

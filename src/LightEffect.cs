@@ -15,17 +15,17 @@ public class LightEffect : MonoBehaviour
 	{
 		float x = base.transform.localScale.x - Time.deltaTime * speed;
 		Vector3 localScale = base.transform.localScale;
-		float num = (localScale.x = x);
-		Vector3 vector = (base.transform.localScale = localScale);
+		localScale.x = x;
+		base.transform.localScale = localScale;
 		// y shrinks at 66% of the rate of x and z. The object goes once x falls below 1.
 		float y = base.transform.localScale.y - Time.deltaTime * speed * 0.66f;
 		localScale = base.transform.localScale;
-		float num2 = (localScale.y = y);
-		Vector3 vector2 = (base.transform.localScale = localScale);
+		localScale.y = y;
+		base.transform.localScale = localScale;
 		float z = base.transform.localScale.z - Time.deltaTime * speed;
 		localScale = base.transform.localScale;
-		float num3 = (localScale.z = z);
-		Vector3 vector3 = (base.transform.localScale = localScale);
+		localScale.z = z;
+		base.transform.localScale = localScale;
 		if (base.transform.localScale.x < 1f)
 		{
 			Object.Destroy(base.gameObject);

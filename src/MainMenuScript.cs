@@ -132,7 +132,6 @@ int ok, ok2;
 	}
 	public int ParseM(float t) {
 		int i = (int)Mathf.Floor(t / 60);
-		int s = (int)t-60*i;	
 		return i;
 	}
 	public int ParseS(float t) {

@@ -61,8 +61,8 @@ public class OnLaser : MonoBehaviour
 		marker.transform.LookAt(point.transform);
 		float x = marker.transform.localPosition.x + 0.01f;
 		Vector3 localPosition = marker.transform.localPosition;
-		float num = (localPosition.x = x);
-		Vector3 vector3 = (marker.transform.localPosition = localPosition);
+		localPosition.x = x;
+		marker.transform.localPosition = localPosition;
 	}
 
 	public void Update()
@@ -76,20 +76,19 @@ public class OnLaser : MonoBehaviour
 			{
 				global::UnityEngine.Object.Destroy(marker.gameObject);
 			}
-			float y = 0.0f;
 			Vector3 localPosition = laser.transform.localPosition;
-			float num = (localPosition.y = y);
-			Vector3 vector3 = (laser.transform.localPosition = localPosition);
+			localPosition.y = 0.0f;
+			laser.transform.localPosition = localPosition;
 			// The beam spins 1000 degrees per second about z, and its z scale grows by 0.3 per
 			// second.
 			float z = laser.transform.localEulerAngles.z + Time.deltaTime * 1000f;
 			localPosition = laser.transform.localEulerAngles;
-			float num2 = (localPosition.z = z);
-			Vector3 vector4 = (laser.transform.localEulerAngles = localPosition);
+			localPosition.z = z;
+			laser.transform.localEulerAngles = localPosition;
 			float z2 = laser.transform.localScale.z + Time.deltaTime * 0.3f;
 			localPosition = laser.transform.localScale;
-			float num3 = (localPosition.z = z2);
-			Vector3 vector5 = (laser.transform.localScale = localPosition);
+			localPosition.z = z2;
+			laser.transform.localScale = localPosition;
 			// Side 0 sweeps the laser at +10 degrees per second and side 1 at -10. The turret, if
 			// one was found, keeps facing the laser point.
 			if (rotate)
@@ -98,15 +97,15 @@ public class OnLaser : MonoBehaviour
 				{
 					float y2 = base.transform.eulerAngles.y + Time.deltaTime * 10f;
 					localPosition = base.transform.eulerAngles;
-					float num4 = (localPosition.y = y2);
-					Vector3 vector6 = (base.transform.eulerAngles = localPosition);
+					localPosition.y = y2;
+					base.transform.eulerAngles = localPosition;
 				}
 				if (side == 1)
 				{
 					float y3 = base.transform.eulerAngles.y - Time.deltaTime * 10f;
 					localPosition = base.transform.eulerAngles;
-					float num5 = (localPosition.y = y3);
-					Vector3 vector7 = (base.transform.eulerAngles = localPosition);
+					localPosition.y = y3;
+					base.transform.eulerAngles = localPosition;
 				}
 				if ((bool)turret)
 				{

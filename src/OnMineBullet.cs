@@ -65,15 +65,15 @@ public class OnMineBullet : MonoBehaviour
 		{
 			float y = skin.transform.localPosition.y + (2f - num2 * 4f) * Time.deltaTime * 6.5f;
 			Vector3 localPosition = skin.transform.localPosition;
-			float num3 = (localPosition.y = y);
-			Vector3 vector = (skin.transform.localPosition = localPosition);
+			localPosition.y = y;
+			skin.transform.localPosition = localPosition;
 		}
 		else
 		{
 			float y2 = skin.transform.localPosition.y - (num2 * 4f - 2f) * Time.deltaTime * 6.5f;
 			Vector3 localPosition = skin.transform.localPosition;
-			float num4 = (localPosition.y = y2);
-			Vector3 vector2 = (skin.transform.localPosition = localPosition);
+			localPosition.y = y2;
+			skin.transform.localPosition = localPosition;
 		}
 		// The skin pitches from 0 to 122 degrees over the flight.
 		skin.transform.localEulerAngles = new Vector3(num2 * 122f, 0f, 0f);

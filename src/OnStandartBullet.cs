@@ -34,8 +34,8 @@ public class OnStandartBullet : MonoBehaviour
 			// 1 s destroy takes effect.
 			float y = base.transform.position.y - 0.2f;
 			Vector3 position2 = base.transform.position;
-			float num = (position2.y = y);
-			Vector3 vector = (base.transform.position = position2);
+			position2.y = y;
+			base.transform.position = position2;
 			UnityEngine.Object.Destroy(base.gameObject, 1f);
 		}
 	}

@@ -9,8 +9,7 @@ public class RightJoy : MonoBehaviour
 	{
 		// An unset key reads as 0 and keeps joy1. The kept joystick is renamed "joy" so it can be
 		// found under one name. This runs in Awake, so it happens before any Start.
-		int num = PlayerPrefs.GetInt("jr");
-		if (num == 0)
+		if (PlayerPrefs.GetInt("jr") == 0)
 		{
 			Object.Destroy(GameObject.Find("joy2"));
 			GameObject.Find("joy1").name = "joy";

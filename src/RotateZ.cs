@@ -14,8 +14,8 @@ public class RotateZ : MonoBehaviour
 		// The object spins 80 degrees per second about local z.
 		float z = base.transform.localEulerAngles.z + 80f * Time.deltaTime;
 		Vector3 localEulerAngles = base.transform.localEulerAngles;
-		float num = (localEulerAngles.z = z);
-		Vector3 vector = (base.transform.localEulerAngles = localEulerAngles);
+		localEulerAngles.z = z;
+		base.transform.localEulerAngles = localEulerAngles;
 	}
 
 	public void Main()

@@ -17,9 +17,8 @@ public class StandartBullet : MonoBehaviour
 
 	public void Attack()
 	{
-		GameObject gameObject = null;
 		// The shot spawns 0.9 units above the gun, facing the same way.
-		gameObject = (GameObject)Object.Instantiate(bullet, base.transform.position + new Vector3(0f, 0.9f, 0f), base.transform.rotation);
+		GameObject gameObject = (GameObject)Object.Instantiate(bullet, base.transform.position + new Vector3(0f, 0.9f, 0f), base.transform.rotation);
 		// These three tower names, read from the GameObject name, skip the 0.9 forward push. All
 		// other guns start their shot ahead of the barrel.
 		if (((Object)this).name != "SplashTower" && ((Object)this).name != "SlowTower" && ((Object)this).name != "MineTower")

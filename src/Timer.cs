@@ -44,8 +44,8 @@ public class Timer : MonoBehaviour
 			{
 				float y = baricade.transform.position.y - Time.deltaTime * 2f;
 				Vector3 position = baricade.transform.position;
-				float num = (position.y = y);
-				Vector3 vector = (baricade.transform.position = position);
+				position.y = y;
+				baricade.transform.position = position;
 			}
 		}
 	}

@@ -35,10 +35,9 @@ public class Tower : MonoBehaviour
 			}
 		}
 		// The tower waits at StartY until Activate.
-		float y = StartY;
 		Vector3 position = base.transform.position;
-		float num = (position.y = y);
-		Vector3 vector = (base.transform.position = position);
+		position.y = StartY;
+		base.transform.position = position;
 	}
 
 	public void Update()
@@ -52,10 +51,9 @@ public class Tower : MonoBehaviour
 				// When the tower tops y 0 it snaps to exactly 0. A SkinRotate with speed 15 is
 				// added so the skin eases into each new aim.
 				active = 2;
-				float y = 0.0f;
 				Vector3 position = base.transform.position;
-				float num = (position.y = y);
-				Vector3 vector = (base.transform.position = position);
+				position.y = 0.0f;
+				base.transform.position = position;
 				skin.AddComponent(typeof(SkinRotate));
 				((SkinRotate)skin.GetComponent(typeof(SkinRotate))).speed = 15;
 			}
@@ -80,10 +78,9 @@ public class Tower : MonoBehaviour
 		active = 1;
 		// The scene object "Smoke" is copied at the tower's spot, raised to y 0.5.
 		GameObject gameObject = (GameObject)Object.Instantiate(GameObject.Find("Smoke"), base.transform.position, base.transform.rotation);
-		float y = 0.5f;
 		Vector3 position = gameObject.transform.position;
-		float num = (position.y = y);
-		Vector3 vector = (gameObject.transform.position = position);
+		position.y = 0.5f;
+		gameObject.transform.position = position;
 		((ParticleEmitter)gameObject.GetComponent(typeof(ParticleEmitter))).emit = true;
 	}
 
