@@ -17,11 +17,11 @@ public class Lang : MonoBehaviour
 		lang = PlayerPrefs.GetInt("lang");
 		if (lang == 0)
 		{
-			((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = English;
+			((TextMesh)GetComponent(typeof(TextMesh))).text = English;
 		}
 		if (lang == 1)
 		{
-			((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = Russian;
+			((TextMesh)GetComponent(typeof(TextMesh))).text = Russian;
 		}
 		// The label is set once, then the component removes itself.
 		Object.Destroy(this);

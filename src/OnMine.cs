@@ -18,7 +18,7 @@ public class OnMine : MonoBehaviour
 	public void Boom()
 	{
 		GameObject gameObject = (GameObject)Object.Instantiate(expl, base.transform.position, base.transform.rotation);
-		Object.Destroy(gameObject.gameObject, 5f);
+		Object.Destroy(gameObject, 5f);
 		Object.Destroy(base.gameObject);
 	}
 

@@ -56,7 +56,7 @@ public class OnMineBullet : MonoBehaviour
 	{
 		// This is the fraction of the path covered. Example: over 6 units at speed 3, the fraction
 		// is 0.5 after 1 s and 1 after 2 s.
-		float num = (Time.time - startTime) * (float)speed;
+		float num = (Time.time - startTime) * speed;
 		float num2 = num / journeyLength;
 		base.transform.position = Vector3.Lerp(startMarker, Target, num2);
 		// The rise rate 2 - 4t drops to 0 at the halfway point, then the fall rate 4t - 2 grows.

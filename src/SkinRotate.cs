@@ -27,7 +27,7 @@ public class SkinRotate : MonoBehaviour
 		if ((bool)main)
 		{
 			base.transform.position = main.position;
-			base.transform.rotation = Quaternion.Lerp(from.rotation, main.rotation, Time.deltaTime * (float)speed);
+			base.transform.rotation = Quaternion.Lerp(from.rotation, main.rotation, Time.deltaTime * speed);
 		}
 	}
 

@@ -13,8 +13,8 @@ public class SlowOn : MonoBehaviour
 	{
 		// The speed captured here is the value restored at the end. A slow added while another is
 		// on takes the full speed that the first one captured.
-		SlowOn first = (SlowOn)((Component)this).GetComponent(typeof(SlowOn));
-		speed1 = (first != this) ? first.speed1 : ((Control)((Component)this).GetComponent(typeof(Control))).speed;
+		SlowOn first = (SlowOn)GetComponent(typeof(SlowOn));
+		speed1 = (first != this) ? first.speed1 : ((Control)GetComponent(typeof(Control))).speed;
 	}
 
 	public void Update()
@@ -24,12 +24,12 @@ public class SlowOn : MonoBehaviour
 		// speed.
 		if (timer < 0f)
 		{
-			((Control)((Component)this).GetComponent(typeof(Control))).speed = speed1 * 0.75f;
+			((Control)GetComponent(typeof(Control))).speed = speed1 * 0.75f;
 		}
 		// After 3.5 s full speed is restored and the component removes itself.
 		if (timer < -3.5f)
 		{
-			((Control)((Component)this).GetComponent(typeof(Control))).speed = speed1;
+			((Control)GetComponent(typeof(Control))).speed = speed1;
 			Object.Destroy(this);
 		}
 	}

@@ -21,7 +21,7 @@ public class StandartBullet : MonoBehaviour
 		GameObject gameObject = (GameObject)Object.Instantiate(bullet, base.transform.position + new Vector3(0f, 0.9f, 0f), base.transform.rotation);
 		// These three tower names, read from the GameObject name, skip the 0.9 forward push. All
 		// other guns start their shot ahead of the barrel.
-		if (((Object)this).name != "SplashTower" && ((Object)this).name != "SlowTower" && ((Object)this).name != "MineTower")
+		if (name != "SplashTower" && name != "SlowTower" && name != "MineTower")
 		{
 			gameObject.transform.Translate(Vector3.forward * 0.9f);
 		}

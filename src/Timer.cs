@@ -22,18 +22,18 @@ public class Timer : MonoBehaviour
 	public void Update()
 	{
 		c += Time.deltaTime;
-		((GameMenu)((Component)Camera.main).GetComponent(typeof(GameMenu))).TIME = c;
+		((GameMenu)Camera.main.GetComponent(typeof(GameMenu))).TIME = c;
 		// Example: c = 75.4 gives m = 1 and s = 15, shown as "1:15". Seconds under 10 are padded,
 		// so s = 5 shows as "1:05".
 		m = (int)Mathf.Floor(c / 60f);
-		s = (int)(c - 60f * (float)m);
+		s = (int)(c - 60f * m);
 		if (s > 9)
 		{
-			((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, m), ":"), s);
+			((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, m), ":"), s);
 		}
 		else
 		{
-			((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, m), ":0"), s);
+			((TextMesh)GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, m), ":0"), s);
 		}
 		// This is reached only while c is zero or below. There c is clamped to 0, and the main
 		// timer lowers the baricade at 2 units per second.

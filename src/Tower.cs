@@ -69,7 +69,7 @@ public class Tower : MonoBehaviour
 		{
 			base.transform.LookAt(target.transform);
 			timer = AtkSpd;
-			((Component)this).BroadcastMessage("Attack");
+			BroadcastMessage("Attack");
 		}
 	}
 
