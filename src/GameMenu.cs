@@ -154,7 +154,7 @@ float timer;
 		public int ParseS(float t) {
 			int i = (int)Mathf.Floor(t / 60);
 			// Whole seconds past the minute, e.g. 125.7 gives 5.
-			int m = (int)t-60*i;	
-			return m;
+			int s = (int)t-60*i;	
+			return s;
 		}	
 }

@@ -20,7 +20,7 @@ public Sprite[] spr1;
 GameObject checkbox;
 GameObject checkbox2;
 
-int ok, ok2;
+int loading, quitting;
 
 	void Awake () {
 		bpl = GameObject.Find("bp_loading");
@@ -58,10 +58,10 @@ int ok, ok2;
 	void Update () {
 	
         // Once exit is chosen, clicks are ignored so the quit fade cannot be interrupted.
-        if (Input.GetMouseButtonDown(0) && ok2!=1)
+        if (Input.GetMouseButtonDown(0) && quitting!=1)
             Rays();
 		if (Name=="Play") {
-			ok=1;
+			loading=1;
 			bpl.transform.localPosition=new Vector3(bpl.transform.localPosition.x, 0, bpl.transform.localPosition.z);
 			Play.transform.position=new Vector3(900, Play.transform.position.y, Play.transform.position.z);
 				GetComponent<AudioSource>().Play();
@@ -87,7 +87,7 @@ int ok, ok2;
 				GetComponent<AudioSource>().Play();
 			bpl.transform.localPosition=new Vector3(bpl.transform.localPosition.x, 0, bpl.transform.localPosition.z);
 			Play.transform.position=new Vector3(900, Play.transform.position.y, Play.transform.position.z);
-			ok2=1;
+			quitting=1;
 			// best_t 1 is looked up at click time; the exit path throws if no object has that
 			// name.
 			GameObject.Find("best_t 1").GetComponent<TextMesh>().text = "Good luck!";
@@ -97,7 +97,7 @@ int ok, ok2;
 		
 		Name = "";
 		
-		if (ok==1) {
+		if (loading==1) {
 			// Moves the checkbox group off screen while the cover fades.
 			checkbox.transform.parent.transform.position=new Vector3(checkbox.transform.parent.transform.position.x, 900, checkbox.transform.parent.transform.position.z);
 			// Alpha rises by deltaTime, so the fade takes about one second from transparent.
@@ -108,7 +108,7 @@ int ok, ok2;
 		if (bpl.GetComponent<SpriteRenderer>().color.a>=1) Application.LoadLevel(1);
 		}
 		
-		if (ok2==1) {
+		if (quitting==1) {
 			checkbox.transform.parent.transform.position=new Vector3(checkbox.transform.parent.transform.position.x, 900, checkbox.transform.parent.transform.position.z);
 			
 			float k= bpl.GetComponent<SpriteRenderer>().color.a+Time.deltaTime;
@@ -136,7 +136,7 @@ int ok, ok2;
 	}
 	public int ParseS(float t) {
 		int i = (int)Mathf.Floor(t / 60);
-		int m = (int)t-60*i;	
-		return m;
+		int s = (int)t-60*i;	
+		return s;
 	}	
 }

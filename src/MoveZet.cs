@@ -16,14 +16,14 @@ public class MoveZet : MonoBehaviour {
 	void Update () {
 	
 		if (trig==0) {
-			float Y1 = transform.localPosition.z+Time.deltaTime*spd;
-			transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, Y1);
+			float Z1 = transform.localPosition.z+Time.deltaTime*spd;
+			transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, Z1);
 			
 			// The check runs after the move, so z can overshoot 0.5 by up to one frame step.
 			if (transform.localPosition.z>0.5f) trig=1-trig;
 		} else {
-			float Y2 = transform.localPosition.z-Time.deltaTime*spd;
-			transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, Y2);
+			float Z2 = transform.localPosition.z-Time.deltaTime*spd;
+			transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, Z2);
 			
 			if (transform.localPosition.z<-0.5f) trig=1-trig;
 		}

@@ -82,13 +82,13 @@ public class OnLaser : MonoBehaviour
 			// The beam spins 1000 degrees per second about z, and its z scale grows by 0.3 per
 			// second.
 			float z = laser.transform.localEulerAngles.z + Time.deltaTime * 1000f;
-			localPosition = laser.transform.localEulerAngles;
-			localPosition.z = z;
-			laser.transform.localEulerAngles = localPosition;
+			Vector3 localEulerAngles = laser.transform.localEulerAngles;
+			localEulerAngles.z = z;
+			laser.transform.localEulerAngles = localEulerAngles;
 			float z2 = laser.transform.localScale.z + Time.deltaTime * 0.3f;
-			localPosition = laser.transform.localScale;
-			localPosition.z = z2;
-			laser.transform.localScale = localPosition;
+			Vector3 localScale = laser.transform.localScale;
+			localScale.z = z2;
+			laser.transform.localScale = localScale;
 			// Side 0 sweeps the laser at +10 degrees per second and side 1 at -10. The turret, if
 			// one was found, keeps facing the laser point.
 			if (rotate)
@@ -96,16 +96,16 @@ public class OnLaser : MonoBehaviour
 				if (side == 0)
 				{
 					float y2 = base.transform.eulerAngles.y + Time.deltaTime * 10f;
-					localPosition = base.transform.eulerAngles;
-					localPosition.y = y2;
-					base.transform.eulerAngles = localPosition;
+					Vector3 eulerAngles = base.transform.eulerAngles;
+					eulerAngles.y = y2;
+					base.transform.eulerAngles = eulerAngles;
 				}
 				if (side == 1)
 				{
 					float y3 = base.transform.eulerAngles.y - Time.deltaTime * 10f;
-					localPosition = base.transform.eulerAngles;
-					localPosition.y = y3;
-					base.transform.eulerAngles = localPosition;
+					Vector3 eulerAngles = base.transform.eulerAngles;
+					eulerAngles.y = y3;
+					base.transform.eulerAngles = eulerAngles;
 				}
 				if ((bool)turret)
 				{
@@ -129,9 +129,9 @@ public class OnLaser : MonoBehaviour
 	{
 		// The ray points opposite to forward and reaches 20 units. It picks the first non-ground
 		// collider behind the laser as the turret.
-		Vector3 position = base.transform.TransformDirection(Vector3.forward);
+		Vector3 forward = base.transform.TransformDirection(Vector3.forward);
 		RaycastHit hitInfo = default(RaycastHit);
-		if (Physics.Raycast(base.transform.position, -position, out hitInfo, 20f) && hitInfo.collider.tag != "ground")
+		if (Physics.Raycast(base.transform.position, -forward, out hitInfo, 20f) && hitInfo.collider.tag != "ground")
 		{
 			turret = hitInfo.collider.gameObject;
 			Debug.Log(turret);

@@ -17,8 +17,8 @@ public class OnMine : MonoBehaviour
 	/// </summary>
 	public void Boom()
 	{
-		GameObject gameObject = (GameObject)Object.Instantiate(expl, base.transform.position, base.transform.rotation);
-		Object.Destroy(gameObject, 5f);
+		GameObject explosion = (GameObject)Object.Instantiate(expl, base.transform.position, base.transform.rotation);
+		Object.Destroy(explosion, 5f);
 		Object.Destroy(base.gameObject);
 	}
 

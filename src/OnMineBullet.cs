@@ -56,34 +56,34 @@ public class OnMineBullet : MonoBehaviour
 	{
 		// This is the fraction of the path covered. Example: over 6 units at speed 3, the fraction
 		// is 0.5 after 1 s and 1 after 2 s.
-		float num = (Time.time - startTime) * speed;
-		float num2 = num / journeyLength;
-		base.transform.position = Vector3.Lerp(startMarker, Target, num2);
+		float distCovered = (Time.time - startTime) * speed;
+		float fractionOfJourney = distCovered / journeyLength;
+		base.transform.position = Vector3.Lerp(startMarker, Target, fractionOfJourney);
 		// The rise rate 2 - 4t drops to 0 at the halfway point, then the fall rate 4t - 2 grows.
 		// Together they give a lob-like arc.
-		if (num2 < 0.5f)
+		if (fractionOfJourney < 0.5f)
 		{
-			float y = skin.transform.localPosition.y + (2f - num2 * 4f) * Time.deltaTime * 6.5f;
+			float y = skin.transform.localPosition.y + (2f - fractionOfJourney * 4f) * Time.deltaTime * 6.5f;
 			Vector3 localPosition = skin.transform.localPosition;
 			localPosition.y = y;
 			skin.transform.localPosition = localPosition;
 		}
 		else
 		{
-			float y2 = skin.transform.localPosition.y - (num2 * 4f - 2f) * Time.deltaTime * 6.5f;
+			float y2 = skin.transform.localPosition.y - (fractionOfJourney * 4f - 2f) * Time.deltaTime * 6.5f;
 			Vector3 localPosition = skin.transform.localPosition;
 			localPosition.y = y2;
 			skin.transform.localPosition = localPosition;
 		}
 		// The skin pitches from 0 to 122 degrees over the flight.
-		skin.transform.localEulerAngles = new Vector3(num2 * 122f, 0f, 0f);
+		skin.transform.localEulerAngles = new Vector3(fractionOfJourney * 122f, 0f, 0f);
 		// Once the skin dips below y 0 the shell has landed. It is replaced by a copy of the scene
 		// object named "Mine".
 		if (!(skin.transform.position.y >= 0.0))
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(mine, base.transform.position, base.transform.rotation);
-			gameObject.name = "Mine";
+			GameObject landedMine = (GameObject)UnityEngine.Object.Instantiate(mine, base.transform.position, base.transform.rotation);
+			landedMine.name = "Mine";
 		}
 	}
 

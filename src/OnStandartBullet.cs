@@ -24,18 +24,18 @@ public class OnStandartBullet : MonoBehaviour
 
 	public void RayCheck()
 	{
-		Vector3 position = base.transform.TransformDirection(Vector3.up);
+		Vector3 up = base.transform.TransformDirection(Vector3.up);
 		RaycastHit hitInfo = default(RaycastHit);
 		// The ray starts 5 units above the bullet and runs 20 units along negative local up. It
 		// catches any non-ground collider under the bullet.
-		if (Physics.Raycast(base.transform.position + new Vector3(0.0f, 5f, 0.0f), -position, out hitInfo, 20f) && hitInfo.collider.tag != "ground")
+		if (Physics.Raycast(base.transform.position + new Vector3(0.0f, 5f, 0.0f), -up, out hitInfo, 20f) && hitInfo.collider.tag != "ground")
 		{
 			// This check runs every frame, so after a hit the bullet sinks 0.2 per frame until the
 			// 1 s destroy takes effect.
 			float y = base.transform.position.y - 0.2f;
-			Vector3 position2 = base.transform.position;
-			position2.y = y;
-			base.transform.position = position2;
+			Vector3 position = base.transform.position;
+			position.y = y;
+			base.transform.position = position;
 			UnityEngine.Object.Destroy(base.gameObject, 1f);
 		}
 	}

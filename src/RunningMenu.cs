@@ -28,8 +28,8 @@ int trig;
 		anim = skin.GetComponent<Animation>();
 				
 	        // Plays every clip at double speed.
-	        foreach(AnimationState asnim in anim)
-	            asnim.speed=2;
+	        foreach(AnimationState state in anim)
+	            state.speed=2;
 			
 	}
 	

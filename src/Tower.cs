@@ -77,11 +77,11 @@ public class Tower : MonoBehaviour
 	{
 		active = 1;
 		// The scene object "Smoke" is copied at the tower's spot, raised to y 0.5.
-		GameObject gameObject = (GameObject)Object.Instantiate(GameObject.Find("Smoke"), base.transform.position, base.transform.rotation);
-		Vector3 position = gameObject.transform.position;
+		GameObject smoke = (GameObject)Object.Instantiate(GameObject.Find("Smoke"), base.transform.position, base.transform.rotation);
+		Vector3 position = smoke.transform.position;
 		position.y = 0.5f;
-		gameObject.transform.position = position;
-		((ParticleEmitter)gameObject.GetComponent(typeof(ParticleEmitter))).emit = true;
+		smoke.transform.position = position;
+		((ParticleEmitter)smoke.GetComponent(typeof(ParticleEmitter))).emit = true;
 	}
 
 	public void Attack()
